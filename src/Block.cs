@@ -1,0 +1,3 @@
+// A solid block; air is null.
+public class Block {
+}
