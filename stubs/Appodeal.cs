@@ -4,9 +4,7 @@ using AppodealAds.Unity.Common;
 
 namespace AppodealAds.Unity.Common {
 	public interface IRewardedVideoAdListener {
-		void onRewardedVideoShown();
 		void onRewardedVideoFinished(int amount, string name);
-		void onRewardedVideoClosed();
 	}
 }
 
@@ -27,9 +25,7 @@ namespace AppodealAds.Unity.Api {
 				Console.WriteLine("Appodeal: interstitial for " + appKey);
 			else if ((adTypes & REWARDED_VIDEO) != 0) {
 				Console.WriteLine("Appodeal: rewarded video for " + appKey);
-				listener.onRewardedVideoShown();
 				listener.onRewardedVideoFinished(0, "");
-				listener.onRewardedVideoClosed();
 			}
 		}
 	}
