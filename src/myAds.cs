@@ -7,13 +7,13 @@ using AppodealAds.Unity.Api;
 using AppodealAds.Unity.Common;
 
 public class myAds : MonoBehaviour, IRewardedVideoAdListener {
-	public string appKey; // You should use your app ID from Appdoal dashboard
+	public string appKey; // You should use your app ID from Appodeal dashboard
 
 	void Start() {
 		Chartboost.setAutoCacheAds(true);
 		Chartboost.showInterstitial(CBLocation.HomeScreen);
-		Appodeal.initialize(appKey, 131); // Please add interstitial ads and rewarded video ads types used in your project  
-        	Appodeal.setAutoCache(131,true);
+		Appodeal.initialize(appKey, Appodeal.INTERSTITIAL | Appodeal.REWARDED_VIDEO); // Please add interstitial ads and rewarded video ads types used in your project  
+        	Appodeal.setAutoCache(Appodeal.INTERSTITIAL | Appodeal.REWARDED_VIDEO,true);
         	Appodeal.setRewardedVideoCallbacks(this);
 
 		// Keeps the timer and reward callbacks across scene loads.
@@ -31,11 +31,11 @@ public class myAds : MonoBehaviour, IRewardedVideoAdListener {
     }
 
     void ShowAds() {
-        Appodeal.show(131); 
+        Appodeal.show(Appodeal.INTERSTITIAL | Appodeal.REWARDED_VIDEO); 
     }
 
     public static void showAdUnblock () {
-	    Appodeal.show(128);
+	    Appodeal.show(Appodeal.REWARDED_VIDEO);
     }
 
     public void onRewardedVideoLoaded() {
