@@ -87,17 +87,16 @@ public class MapAICollision : MonoBehaviour {
         float aX = bottom.x - point.x;
         float aZ = bottom.z - point.z;
 
-        // This is the squared horizontal distance, not a length.
-        float lengthXZ = (aX * aX) + (aZ * aZ);
+        float sqrLengthXZ = (aX * aX) + (aZ * aZ);
 
 
         // b squared = c squared - a squared
         // pythagorean theorem a2 + b2 = c2
-        float newLength = Mathf.Sqrt((radius * radius) - lengthXZ);
+        float newLength = Mathf.Sqrt((radius * radius) - sqrLengthXZ);
 
         // With radius 0.5 and horizontal offset 0.3, newLength is sqrt(0.25 - 0.09) = 0.4, giving
         // bottom.y - 0.4.
-        return new Vector3(point.x, bottom.y - newLength, point.z); ;
+        return new Vector3(point.x, bottom.y - newLength, point.z);
     }
 
 
